@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+public class description : MonoBehaviour
+{
+	public GameObject des;
+	// Use this for initialization
+	void Start ()
+	{
+		// The overlay starts visible in every scene holding this component.
+		des.SetActive (true);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+	/// <summary>
+	/// Freezes game time while the overlay shows, then restores it and hides the overlay.
+	/// </summary>
+	IEnumerator Wait ()
+	{
+		Time.timeScale = 0;
+		yield return new WaitForSeconds (3);
+		Time.timeScale = 1;
+		des.SetActive (false);
+	}
+	
+}
