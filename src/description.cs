@@ -8,6 +8,7 @@ public class description : MonoBehaviour
 	{
 		// The overlay starts visible in every scene holding this component.
 		des.SetActive (true);
+		StartCoroutine (Wait ());
 	}
 	
 	// Update is called once per frame
@@ -20,7 +21,7 @@ public class description : MonoBehaviour
 	IEnumerator Wait ()
 	{
 		Time.timeScale = 0;
-		yield return new WaitForSeconds (3);
+		yield return new WaitForSecondsRealtime (3);
 		Time.timeScale = 1;
 		des.SetActive (false);
 	}

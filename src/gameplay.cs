@@ -29,7 +29,7 @@ public class gameplay : MonoBehaviour
 			smoke.SetActive(true);
 			rg.isKinematic = true;
 			nv.speed = 0.1f;
-			StartCoroutine (Waitt2 ());
+			if (pai.enabled) StartCoroutine (Waitt2 ());
 			pai.enabled = false;
 			
 		}
