@@ -48,10 +48,11 @@ public static class Host
 			Engine.Press (key);
 			break;
 		case "hit":
+			string name = words.ElementAtOrDefault (2);
 			var a = Engine.Find (arg);
-			var other = Engine.Find (words.ElementAtOrDefault (2));
+			var other = Engine.Find (name);
 			if (a == null || other == null) {
-				Console.WriteLine ("no object named " + (a == null ? arg : words.ElementAtOrDefault (2)));
+				Console.WriteLine ("no object named " + (a == null ? arg : name));
 				return;
 			}
 			Engine.Collide (a, other);
