@@ -24,6 +24,7 @@ public class menucontroler : MonoBehaviour {
         Application.LoadLevel(1);
         GSSdk.Instance.ShowSequence(1);
         PlayAudioClip(crash1, this.transform.position, 2.0f);
+        DontDestroyOnLoad(go);
     }
     // Update is called once per frame
     void Update()
