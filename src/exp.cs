@@ -28,11 +28,11 @@ public class exp : MonoBehaviour
 		Instantiate (exp2, transform.position, transform.rotation);
 		// Destroy takes effect at frame end, so the spawns below still read this transform.
 		Destroy (gameObject);
-		Rigidbody ooo = Instantiate (rocketPrefab, transform.position, transform.rotation) as Rigidbody;
-		Rigidbody ooo2 = Instantiate (tire1, transform.position, transform.rotation) as Rigidbody;
-		ooo2 = Instantiate (tire2, transform.position, transform.rotation) as Rigidbody;
-		ooo2 = Instantiate (tire3, transform.position, transform.rotation) as Rigidbody;
-		ooo2 = Instantiate (tire4, transform.position, transform.rotation) as Rigidbody;
+		Instantiate (rocketPrefab, transform.position, transform.rotation);
+		Instantiate (tire1, transform.position, transform.rotation);
+		Instantiate (tire2, transform.position, transform.rotation);
+		Instantiate (tire3, transform.position, transform.rotation);
+		Instantiate (tire4, transform.position, transform.rotation);
 	}
 	
 	
