@@ -29,7 +29,7 @@ public class gameplay : MonoBehaviour
 			smoke.SetActive(true);
 			rg.isKinematic = true;
 			nv.speed = 0.1f;
-			if (pai.enabled) StartCoroutine (Waitt2 ());
+			if (pai.enabled) StartCoroutine (ShowBustedThenClear ());
 			pai.enabled = false;
 			
 		}
@@ -50,7 +50,7 @@ public class gameplay : MonoBehaviour
 			gamecontroler.isgameover = true;
 		}
 	}
-	IEnumerator Waitt2()
+	IEnumerator ShowBustedThenClear()
 	{
 		yield return new WaitForSeconds (3);
 		busted.SetActive(true);
