@@ -18,7 +18,7 @@ public class gamecontroler : MonoBehaviour {
 	/// Static so gameplay can raise them; statics outlive scene loads, which is why Start resets
 	/// them.
 	/// </summary>
-	public static bool ispause, isgameover, isgmeclear;
+	public static bool ispause, isgameover, isgameclear;
 	void Start () {
 		GSSdk.Instance.HideBanner();
 		Time.timeScale = 1;
@@ -27,7 +27,7 @@ public class gamecontroler : MonoBehaviour {
 		gamepause.SetActive(false);
 		ispause = false;
 		isgameover = false;
-		isgmeclear = false;
+		isgameclear = false;
 		ui.SetActive (true);
 		ui2.SetActive (true);
 		rd.enabled = true;
@@ -83,7 +83,7 @@ public class gamecontroler : MonoBehaviour {
 			Time.timeScale = 0;
 		gameover.SetActive(true);
 		}
-		if (isgmeclear)
+		if (isgameclear)
 		{
 			ispause =false;
 			gamepause.SetActive(false);

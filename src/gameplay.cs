@@ -56,6 +56,6 @@ public class gameplay : MonoBehaviour
 		busted.SetActive(true);
 		yield return new WaitForSeconds (3);
 		busted.SetActive(false);
-		gamecontroler.isgmeclear = true;
+		gamecontroler.isgameclear = true;
 	}
 }
